@@ -105,13 +105,11 @@ namespace IS.Helper
             return _list.IndexOf(item);
         }
 
-        /// <summary>
-        /// Insert and RemoveAt take the lock and do nothing else.
-        /// </summary>
         public void Insert(int index, T item)
         {
             lock (this)
             {
+                _list.Insert(index, item);
             }
         }
 
@@ -119,6 +117,7 @@ namespace IS.Helper
         {
             lock (this)
             {
+                _list.RemoveAt(index);
             }
         }
 

@@ -186,9 +186,9 @@ namespace IS.Helper
 
         public Log AddNew(string message, bool canTruncate, LogType type)
         {
-            // Debug entries are always dropped, whatever the Debug property says, and callers
+            // Debug entries are dropped unless the Debug property is set, and callers then
             // receive null.
-            if (type == LogType.Debug)
+            if (type == LogType.Debug && !Debug)
                 return null;
             
             if (message != null)
@@ -216,6 +216,7 @@ namespace IS.Helper
 				CheckLines(false);
 
 			this.updateQueue.Enqueue( log );
+            log.PropertyChanged += log_PropertyChanged;
             
             // Counters rise when an entry is queued, not when it reaches the stack. Type is
             // compared by equality, so combined flag values are not counted.

@@ -166,7 +166,7 @@ namespace IS.Helper
             T t = default(T);
             lock (this)
             {
-                if (_list.Count < index)
+                if (_list.Count <= index)
                 {
                     return;
                 }
@@ -262,8 +262,8 @@ namespace IS.Helper
 
         public void CopyTo(Array array, int index)
         {
-            for (int i = index; i < Count; i++)
-                array.SetValue(this[i], i);
+            for (int i = 0; i < Count; i++)
+                array.SetValue(this[i], index + i);
         }
 
         public bool IsSynchronized
