@@ -1462,7 +1462,7 @@ namespace IS.Helper
             add_unit("m3/s-kPa", norm_conv, 1.0, 0);
             add_unit("cm3/h-kPa", norm_conv, 3.6e+09, 0);
             add_unit("L/h-kPa", norm_conv, 3600000.0, 0);
-            add_unit("L/h-atm", norm_conv, 35529.238, 0);
+            add_unit("L/h-atm", norm_conv, 3.6477e+08, 0);
             add_unit("L/h-mmHg(OC)", norm_conv, 479960.6432, 0);
             add_unit("mL/h-kPa", norm_conv, 3.6e+09, 0);
             add_unit("mL/h-atm", norm_conv, 3.6477e+11, 0);
@@ -1754,7 +1754,7 @@ namespace IS.Helper
             SetBeingAdded = "SIUnits";
             add_unit("kgmol/kg", norm_conv, 1, 0);
             add_unit("gmol/g", norm_conv, 1, 0);
-            add_unit("gmol/kg", norm_conv, 1e-03, 0);
+            add_unit("gmol/kg", norm_conv, 1000, 0);
             //
             SetBeingAdded = "FieldUnits";
             add_unit("lbmol/lb", norm_conv, 1, 0);

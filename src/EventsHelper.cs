@@ -14,8 +14,9 @@ namespace IS.Helper
             args = a;
         }
         /// <summary>
-        /// Identity is handler method name, handler target, sender and property name. Equals
-        /// compares only these hashes, so distinct items that collide count as equal.
+        /// Identity is handler method name, handler target (none for a static handler), sender and
+        /// property name. Equals compares only these hashes, so distinct items that collide count
+        /// as equal.
         /// </summary>
         public override int GetHashCode()
         {
@@ -25,7 +26,7 @@ namespace IS.Helper
             }
             if (args is System.ComponentModel.PropertyChangedEventArgs)
             {
-                return $"{(eh as System.ComponentModel.PropertyChangedEventHandler).Method.Name},{(eh as System.ComponentModel.PropertyChangedEventHandler).Target.GetHashCode()},{obj.GetHashCode()},{(args as System.ComponentModel.PropertyChangedEventArgs).PropertyName}".GetHashCode();
+                return $"{(eh as System.ComponentModel.PropertyChangedEventHandler).Method.Name},{(eh as System.ComponentModel.PropertyChangedEventHandler).Target?.GetHashCode()},{obj.GetHashCode()},{(args as System.ComponentModel.PropertyChangedEventArgs).PropertyName}".GetHashCode();
             }
             else {
                 DebugOnly.NotImplemented();
@@ -102,7 +103,10 @@ namespace IS.Helper
     {
         public int IndexOf(T item)
         {
-            return _list.IndexOf(item);
+            lock (SyncRoot)
+            {
+                return _list.IndexOf(item);
+            }
         }
 
         public void Insert(int index, T item)
@@ -150,12 +154,15 @@ namespace IS.Helper
         }
 
         /// <summary>
-        /// Reads such as Contains, Count and enumeration run without the lock that Add, Remove and
-        /// Clear take.
+        /// Contains and IndexOf take the lock that Add, Remove and Clear take; enumeration walks a
+        /// copy made under it.
         /// </summary>
         public bool Contains(T item)
         {
-            return _list.Contains(item);
+            lock (SyncRoot)
+            {
+                return _list.Contains(item);
+            }
         }
 
         public void CopyTo(T[] array, int arrayIndex)
@@ -183,7 +190,7 @@ namespace IS.Helper
 
         public IEnumerator<T> GetEnumerator()
         {
-            foreach (var item in _list)
+            foreach (var item in Snapshot())
             {
                 yield return item;
             }
@@ -191,7 +198,7 @@ namespace IS.Helper
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            foreach (var item in _list)
+            foreach (var item in Snapshot())
             {
                 yield return item;
             }
@@ -210,6 +217,14 @@ namespace IS.Helper
         public object SyncRoot
         {
             get { return this; }
+        }
+
+        private List<T> Snapshot()
+        {
+            lock (SyncRoot)
+            {
+                return new List<T>(_list);
+            }
         }
 
         private readonly IList<T> _list = new List<T>();

@@ -109,7 +109,8 @@ namespace IS.Helper
                 catch (Exception ex)
                 {
                     this.Error = ex;
-                    _badJobs.Enqueue(this);
+                    lock (_badJobs)
+                        _badJobs.Enqueue(this);
                     DebugOnly.Break();
                     return false;
                 }
@@ -307,7 +308,10 @@ namespace IS.Helper
         {
             get
             {
-                foreach (var m in _badJobs)
+                ManagedJob[] badJobs;
+                lock (_badJobs)
+                    badJobs = _badJobs.ToArray();
+                foreach (var m in badJobs)
                 {
                     yield return m;
                 }
@@ -320,7 +324,8 @@ namespace IS.Helper
             {
                 if (_badJobs != null)
                 {
-                    _badJobs.Clear();
+                    lock (_badJobs)
+                        _badJobs.Clear();
                 }
                 if (_jobs != null)
                 {

@@ -163,9 +163,8 @@ namespace IS.Helper
                 CheckingLines = true;
                 if (Count > NumLines | ForceSave)
                 {
-                    // The name carries the time to the second. hh is the 12-hour hour and has no
-                    // AM/PM marker.
-                    string newfilename = string.Format("log_{0:yyyyMMdd_hhmmss}.txt", System.DateTime.Now);
+                    // The name carries the time to the second, with the 24-hour hour.
+                    string newfilename = string.Format("log_{0:yyyyMMdd_HHmmss}.txt", System.DateTime.Now);
                     string logPath = System.IO.Path.Combine(ApplicationSessionInformation.LogFileFolderPath,newfilename);
                     // The order matters. Save writes the header and any queued entries, Clear then
                     // resets the stack and both counters, and only then is memory trimmed.
@@ -221,9 +220,15 @@ namespace IS.Helper
             // Counters rise when an entry is queued, not when it reaches the stack. Type is
             // compared by equality, so combined flag values are not counted.
             if (log.Type == LogType.Error)
-                ErrorsCount += 1;
+            {
+                Interlocked.Increment(ref _ErrorsCount);
+                OnChange("ErrorsCount");
+            }
             else if (log.Type == LogType.Warning)
-                WarningsCount += 1;
+            {
+                Interlocked.Increment(ref _WarningsCount);
+                OnChange("WarningsCount");
+            }
 
             return log;
 		}
@@ -267,12 +272,14 @@ namespace IS.Helper
             // The next call drains the queue.
             if (Monitor.TryEnter(lockDequeue))
             {
-                // Read the queue
-                var localQueue = this.updateQueue;
-                // Flush
-                this.updateQueue = new ConcurrentQueue<Log>();
-                // Order the logs in the queue by TimeStamp
-                this.PushAll(localQueue.OrderBy(l => { return l.Timestamp; }).ToArray());
+                // Take the queued entries; one enqueued meanwhile stays for the next call
+                var localQueue = new System.Collections.Generic.List<Log>();
+                Log queued;
+                while (this.updateQueue.TryDequeue(out queued)) localQueue.Add(queued);
+                // Order the logs in the queue by TimeStamp. A call that came after another one had
+                // taken them all finds none, and PushAll refuses an empty array.
+                if (localQueue.Count > 0)
+                    this.PushAll(localQueue.OrderBy(l => { return l.Timestamp; }).ToArray());
                 Monitor.Exit(lockDequeue);
                 localQueue = null;
             }
@@ -360,18 +367,19 @@ namespace IS.Helper
             catch (Exception ex)
             {   
                 Injection.WriteLine(ex);
+                // Passed on, so that CheckLines keeps the entries it could not archive.
+                throw;
             }
         }
 
         /// <summary>
-        /// This also disposes the static CurrentLog. CurrentLog is set to null first so that
-        /// disposing it cannot recurse back into this method.
+        /// Disposing the static CurrentLog also sets CurrentLog to null; other logs leave it alone.
         /// </summary>
         public override void Dispose()
         {
             base.Dispose();
             if (this.dequeueTimer != null) { this.dequeueTimer.Dispose(); this.dequeueTimer = null; }
-            if (CurrentLog != null) { Logs current = CurrentLog; CurrentLog = null; current.Dispose(); }
+            if (CurrentLog == this) { CurrentLog = null; }
         }
 
         private void log_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -177,7 +177,7 @@ namespace IS.Helper
         }
 
         /// <summary>
-        /// The return value is 1 when added and 0 when value is null or not a T.
+        /// The return value is the new item's index when added and 0 when value is null or not a T.
         /// </summary>
         public int Add(object value)
         {
@@ -187,7 +187,7 @@ namespace IS.Helper
                 return 0;
             }
             Add(val);
-            return 1;
+            return IndexOf(val);
         }
 
         public bool Contains(object value)
@@ -306,9 +306,10 @@ namespace IS.Helper
         }
         protected void OnChange(NotifyCollectionChangedEventArgs e)
         {
-            if (delegatesCollectionChanged != null)
+            var handlers = delegatesCollectionChanged;
+            if (handlers != null)
             {
-                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in delegatesCollectionChanged)
+                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in handlers.ToArray())
                 {
                     if (!TryInvoke(EventHandlerMethod, this, e))
                         EventHandlerMethod(this, e);

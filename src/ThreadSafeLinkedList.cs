@@ -116,11 +116,11 @@ namespace IS.Helper
 
         public T FirstValue
         {
-            get { return First == null ? null : First.Value; }
+            get { Node<T> first = First; return first == null ? null : first.Value; }
         }
         public T LastValue
         {
-            get { return Last == null ? null : Last.Value; }
+            get { Node<T> last = Last; return last == null ? null : last.Value; }
         }
         public void RemoveFirst()
         {

@@ -17,17 +17,19 @@ namespace IS.Helper
         ConcurrentStack<T> _stack = new ConcurrentStack<T>();
         public void Push(T item)
         {
-            _stack.Push(item);
+            lock (SyncRoot)
+                _stack.Push(item);
             // Index 0 is used because the newest item is on top, and ConcurrentStack enumerates
             // from the top down.
             OnChange(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item,0));
         }
         public void PushAll(T[] items)
         {
-            _stack.PushRange(items);
-            // The whole array is reported as one Add at index 0. A null array makes PushRange
-            // throw before any event is raised.
-            OnChange(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items,0));
+            lock (SyncRoot)
+                _stack.PushRange(items);
+            // The whole array is reported as one Add at index 0, reversed, because the last item
+            // ends on top. A null array makes PushRange throw before any event is raised.
+            OnChange(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.Reverse().ToArray(),0));
         }
 
 
@@ -61,9 +63,10 @@ namespace IS.Helper
         }
         protected void OnChange(NotifyCollectionChangedEventArgs e)
         {
-            if (delegatesCollectionChanged != null)
+            var handlers = delegatesCollectionChanged;
+            if (handlers != null)
             {
-                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in delegatesCollectionChanged)
+                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in handlers.ToArray())
                 {
                     if (!TryInvoke(EventHandlerMethod, this, e))
                         EventHandlerMethod(this, e);
@@ -88,7 +91,8 @@ namespace IS.Helper
 
         public virtual void Clear()
         {
-            _stack.Clear();       
+            lock (SyncRoot)
+                _stack.Clear();       
             OnChange(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
@@ -109,19 +113,19 @@ namespace IS.Helper
 
         public bool Remove(T item)
         {
-            // Only other Remove calls take this lock. Push, PushAll and Clear do not take it.
+            // Push, PushAll and Clear take this lock too, so none of them lands between the pops and
+            // the pushes back.
             lock (SyncRoot)
             {
                 // remove item from top of stack then other items.
                 Stack<T> tempStack = new Stack<T>();
                 T toDelete;
                 int index = -1, _index = 0;
-                // Every item is popped. Items that are not reference-equal to item go onto
-                // tempStack. Every reference-equal occurrence is dropped, and index keeps the
-                // top-down position of the last match.
+                // Every item is popped. Items other than the top-most reference-equal occurrence go
+                // onto tempStack; that one is dropped, and index keeps its top-down position.
                 while (_stack.TryPop(out toDelete))
                 {
-                    if (!ReferenceEquals(toDelete, item))
+                    if (!ReferenceEquals(toDelete, item) || index != -1)
                     {
                         tempStack.Push(toDelete);
                     }

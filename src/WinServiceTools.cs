@@ -20,7 +20,7 @@ namespace IS.Helper
         /// <returns>Success if the service started with success, otherwise returns the error message of the failed event.</returns>
         public static string StartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using (ServiceController service = new ServiceController(serviceName))
             try
             {
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
@@ -47,7 +47,7 @@ namespace IS.Helper
         /// <returns>Success if the service stoped with success, otherwise returns the error message of the failed event.</returns>
         public static string StopService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using (ServiceController service = new ServiceController(serviceName))
             try
             {
                 // Status is read once. A paused or pending service is left alone and still
@@ -78,7 +78,7 @@ namespace IS.Helper
         /// <remarks>If the service does not exist or if it is disabled, this API fails and returns the error message.</remarks>
         public static string RestartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using (ServiceController service = new ServiceController(serviceName))
             try
             {
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);

@@ -74,20 +74,75 @@ namespace IS.Helper.Tests
         {
             Log a = new Log(), b = new Log(), c = new Log();
             var stack = new ThreadSafeStack<Log>();
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            stack.CollectionChanged += (s, e) => changes.Add(e);
             stack.Push(a);
             stack.PushAll(new[] { b, c });
             Assert.Equal(new[] { c, b, a }, stack);
-            var changes = new List<NotifyCollectionChangedEventArgs>();
-            stack.CollectionChanged += (s, e) => changes.Add(e);
+            // Both adds come at the top, in the order that the stack holds them.
+            Assert.Equal(new[] { c, b }, changes.Last().NewItems.Cast<Log>());
+            Assert.Equal(0, changes.Last().NewStartingIndex);
+            changes.Clear();
 
             Assert.True(stack.Remove(b));
             Assert.False(stack.Remove(b));
             Assert.Equal(new[] { c, a }, stack);
             Assert.Equal(1, changes.Single().OldStartingIndex);
 
+            // An item pushed twice is removed once per call, with one event each.
+            stack.Push(c);
+            Assert.True(stack.Remove(c));
+            Assert.Equal(new[] { c, a }, stack);
+            Assert.Equal(0, changes.Last().OldStartingIndex);
+
             stack.Clear();
             Assert.Empty(stack);
             Assert.Equal(NotifyCollectionChangedAction.Reset, changes.Last().Action);
+        }
+
+        [Fact]
+        public void ItemPushedWhileAnotherThreadRemovesLandsOnTop()
+        {
+            var stack = new ThreadSafeStack<Log>();
+            Log bottom = new Log(), pushed = new Log();
+            stack.Push(bottom);
+            stack.PushAll(Enumerable.Range(0, 200000).Select(i => new Log()).ToArray());
+            var remover = new System.Threading.Thread(() => stack.Remove(bottom));
+            remover.Start();
+            System.Threading.Thread.Sleep(5);
+            stack.Push(pushed);
+            remover.Join();
+            Assert.Same(pushed, stack.First());
+            Assert.DoesNotContain(bottom, stack);
+        }
+
+        [Fact]
+        public void HandlerThatUnsubscribesItselfLetsTheOthersRun()
+        {
+            var stack = new ThreadSafeStack<Log>();
+            var collection = new ThreadSafeCollection<Log>();
+            int calls = 0;
+            NotifyCollectionChangedEventHandler once = null;
+            once = (s, e) => ((INotifyCollectionChanged)s).CollectionChanged -= once;
+            foreach (var notifier in new INotifyCollectionChanged[] { stack, collection })
+            {
+                notifier.CollectionChanged += once;
+                notifier.CollectionChanged += (s, e) => calls++;
+            }
+
+            stack.Push(new Log());
+            collection.Add(new Log());
+            Assert.Equal(2, calls);
+        }
+
+        [Fact]
+        public void ListsCanBeReadWhileAnotherThreadChangesThem()
+        {
+            var list = new ThreadSafeList<int> { 1, 2 };
+            TestEnvironment.Race(() => { list.Add(3); list.Remove(3); }, () => list.Sum());
+
+            var linked = new ThreadSafeLinkedList<string>();
+            TestEnvironment.Race(() => { linked.Add("a"); linked.Pop(); }, () => { var f = linked.FirstValue; var l = linked.LastValue; });
         }
 
         [Fact]

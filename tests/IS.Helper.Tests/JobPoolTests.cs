@@ -79,6 +79,16 @@ namespace IS.Helper.Tests
         }
 
         [Fact]
+        public void BadJobsCanBeReadWhileJobsFailOnOtherThreads()
+        {
+            var pool = new JobPool("failing", 4);
+            var jobs = Enumerable.Range(0, 4000).Select(i => pool.StartBackgroundJob("thrower", e => { throw new InvalidOperationException(); })).ToList();
+
+            TestEnvironment.WaitUntil(() => !jobs.Except(pool.BadJobs).Any());
+            pool.StopThreads(true);
+        }
+
+        [Fact]
         public void StoppedPoolRunsNoMoreJobs()
         {
             var pool = new JobPool("stopped", 2);

@@ -8,9 +8,6 @@ using Xunit;
 
 namespace IS.Helper.Tests
 {
-    /// <summary>
-    /// Logs created here are not disposed: disposing one disposes the shared CurrentLog too.
-    /// </summary>
     public class LogsTests
     {
         public LogsTests()
@@ -67,6 +64,42 @@ namespace IS.Helper.Tests
             Assert.Equal(0, logs.ErrorsCount);
             TestEnvironment.WaitUntil(() => logs.Any(l => l.Message == "four"));
             Assert.DoesNotContain(logs, l => l.Message == "three");
+        }
+
+        [Fact]
+        public void LogIsKeptWhenItsArchiveCannotBeWritten()
+        {
+            ApplicationSessionInformation.LogFileFolderPath = Path.Combine(TestEnvironment.NewFolder(), "missing");
+            var logs = new Logs { NumLines = 1 };
+            logs.AddNew("one", LogType.Information);
+            logs.AddNew("two", LogType.Error);
+            TestEnvironment.WaitUntil(() => logs.Count >= 2);
+
+            logs.AddNew("three", LogType.Information);
+            Assert.Contains(logs, l => l.Message == "two");
+            Assert.Equal(1, logs.ErrorsCount);
+        }
+
+        [Fact]
+        public void EntriesAddedWhileTheQueueIsPushedAreAllKept()
+        {
+            var logs = new Logs { NumLines = int.MaxValue };
+            int added = 0;
+            var racers = Enumerable.Range(0, 16).Select(i => new Thread(() => TestEnvironment.Race(
+                () => { logs.AddNew("entry", LogType.Information); Interlocked.Increment(ref added); },
+                () => logs.PushQueuedLogs(null)))).ToList();
+            racers.ForEach(t => t.Start());
+            racers.ForEach(t => t.Join());
+
+            TestEnvironment.WaitUntil(() => logs.Count == added);
+        }
+
+        [Fact]
+        public void DisposingALogLeavesTheCurrentOne()
+        {
+            Logs current = Logs.CurrentLog;
+            new Logs().Dispose();
+            Assert.Same(current, Logs.CurrentLog);
         }
 
         [Fact]

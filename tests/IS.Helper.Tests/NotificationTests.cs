@@ -24,6 +24,23 @@ namespace IS.Helper.Tests
             Assert.Same(_dispatcherThread, deliveredOn);
         }
 
+        private static readonly ManualResetEventSlim StaticHandlerCalled = new ManualResetEventSlim();
+
+        private static void OnChangedStatically(object sender, PropertyChangedEventArgs e)
+        {
+            StaticHandlerCalled.Set();
+        }
+
+        [Fact]
+        public void ChangeIsDeliveredToAStaticHandler()
+        {
+            var log = new Log();
+            log.PropertyChanged += OnChangedStatically;
+
+            log.Message = "changed";
+            Assert.True(StaticHandlerCalled.Wait(TimeSpan.FromSeconds(30)));
+        }
+
         [Fact]
         public void BurstIsDeliveredOnceAndChangesInsideBeginUpdateAreDropped()
         {

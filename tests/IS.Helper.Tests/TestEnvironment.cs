@@ -61,6 +61,20 @@ namespace IS.Helper.Tests
             return path;
         }
 
+        /// <summary>
+        /// Runs write in a loop on another thread while read loops on this one, for half a second.
+        /// </summary>
+        public static void Race(Action write, Action read)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(500);
+            Exception error = null;
+            var writer = new Thread(() => { try { while (DateTime.UtcNow < end) write(); } catch (Exception ex) { error = ex; } });
+            writer.Start();
+            while (DateTime.UtcNow < end) read();
+            writer.Join();
+            Assert.Null(error);
+        }
+
         public static void WaitUntil(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();

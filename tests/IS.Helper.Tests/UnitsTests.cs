@@ -28,6 +28,7 @@ namespace IS.Helper.Tests
             // Linear: 5 kPa is 5000 Pa.
             Assert.Equal(5000, AOTUnits.ConvertToDisplayValue(5, "Pa"), 9);
             Assert.Equal(5, AOTUnits.ConvertFromDisplayValue(5000, "Pa"), 9);
+            Assert.Equal(0.001, AOTUnits.ConvertValue(1, "mL/h-atm", "L/h-atm"), 9);
             // Temperature offset, with the residue of absolute zero snapped to 0.
             Assert.Equal(-40, AOTUnits.ConvertValue(-40, "C", "F"), 9);
             Assert.Equal(0, AOTUnits.ConvertValue(-273.15, "C", "K"));
