@@ -152,22 +152,21 @@ namespace IS.Helper
         }
 
         /// <summary>
-        /// Display value in the named unit back to the internal base. The parameter is called
-        /// toUnit but it names the unit the value is currently in. Empty or unknown names return
+        /// Display value in the named unit back to the internal base. Empty or unknown names return
         /// the value unchanged.
         /// </summary>
-        public static double ConvertFromDisplayValue(double oldValue, String toUnit)
+        public static double ConvertFromDisplayValue(double oldValue, String fromUnit)
         {
             double NewValue = oldValue;
 
-            if (toUnit == "")
+            if (fromUnit == "")
             {
                 return NewValue;
             }
 
-            AOTUnit newUnit = GetUnit(toUnit);
+            AOTUnit oldUnit = GetUnit(fromUnit);
 
-            if (newUnit == null)
+            if (oldUnit == null)
             {
 
                 return NewValue;
@@ -176,7 +175,7 @@ namespace IS.Helper
 
 
 
-            NewValue = newUnit.toInternal(NewValue);
+            NewValue = oldUnit.toInternal(NewValue);
 
             return NewValue;
 
@@ -275,9 +274,7 @@ namespace IS.Helper
 
                 }
 
-                // The assignment to the parameter only affects the local copy; the returned value
-                // is returnValue.
-                return value = returnValue;
+                return returnValue;
 
                 
              }
