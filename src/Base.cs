@@ -213,12 +213,12 @@ namespace IS.Helper
                     var raiseDelegates = delegates.ToArray();
                     foreach (var eh in raiseDelegates)
                     {
-                        var e1 = new EventQueueArgs(eh, this, e);
+                        var queued = new EventQueueArgs(eh, this, e);
                         // Skips an identical pending notification with the same handler, sender
                         // and property, so a burst of changes to one property is delivered once.
-                        if (EventsHelper.eventsQueue != null && !EventsHelper.eventsQueue.Contains(e1))
+                        if (EventsHelper.eventsQueue != null && !EventsHelper.eventsQueue.Contains(queued))
                         {
-                            EventsHelper.eventsQueue.AddLast(e1);
+                            EventsHelper.eventsQueue.AddLast(queued);
                         }
                     }
                 }

@@ -7,11 +7,11 @@ namespace IS.Helper
         public readonly object eh;
         public readonly object obj;
         public readonly EventArgs args;
-        public EventQueueArgs(object e, object o, EventArgs a)
+        public EventQueueArgs(object handler, object sender, EventArgs eventArgs)
         {
-            eh = e;
-            obj = o;
-            args = a;
+            eh = handler;
+            obj = sender;
+            args = eventArgs;
         }
         /// <summary>
         /// Identity is handler method name, handler target (none for a static handler), sender and

@@ -309,10 +309,10 @@ namespace IS.Helper
             var handlers = delegatesCollectionChanged;
             if (handlers != null)
             {
-                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in handlers.ToArray())
+                foreach (NotifyCollectionChangedEventHandler handler in handlers.ToArray())
                 {
-                    if (!TryInvoke(EventHandlerMethod, this, e))
-                        EventHandlerMethod(this, e);
+                    if (!TryInvoke(handler, this, e))
+                        handler(this, e);
                 }
             }
         }

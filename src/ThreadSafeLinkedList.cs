@@ -232,10 +232,10 @@ namespace IS.Helper
             }
             while (node != null)
             {
-                Node<T> node2 = node;
+                Node<T> detached = node;
                 // Next is read before Dispose because Dispose nulls the links.
                 node = node.Next;
-                node2.Dispose();
+                detached.Dispose();
             }
         }
 
@@ -320,7 +320,7 @@ namespace IS.Helper
 
         private int Append(T value)
         {
-            int item;
+            int index;
             lock (SyncRoot)
             {
                 Node<T> node = new Node<T>(value, _last, null);
@@ -329,9 +329,9 @@ namespace IS.Helper
                 _last = node;
                 if (_first == null)
                     _first = node;
-                item = _count++;
+                index = _count++;
             }
-            return item;
+            return index;
         }
         private int Prepend(T value)
         {
@@ -371,13 +371,13 @@ namespace IS.Helper
         }
         private int InsertAt(int index, T value)
         {
-            int inc = 0;
+            int position = 0;
             lock (SyncRoot)
             {
                 // First re-enters the same monitor, which Monitor allows on the owning thread.
                 for (Node<T> node = First; node != null; node = node.Next)
                 {
-                    if (inc++ == index)
+                    if (position++ == index)
                     {
                         // The new node gets both links before its neighbours are repointed to it.
                         Node<T> inserted = new Node<T>(value, node.Previous, node);
@@ -425,13 +425,13 @@ namespace IS.Helper
         /// </summary>
         private void DeleteAt(int index)
         {
-            int _index = 0;
+            int position = 0;
             lock (SyncRoot)
             {
                 Node<T> node = First;
                 while (node != null)
                 {
-                    if (_index++ == index)
+                    if (position++ == index)
                     {
                         if (node == _first)
                             _first = node.Next;

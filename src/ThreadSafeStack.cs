@@ -66,10 +66,10 @@ namespace IS.Helper
             var handlers = delegatesCollectionChanged;
             if (handlers != null)
             {
-                foreach (NotifyCollectionChangedEventHandler EventHandlerMethod in handlers.ToArray())
+                foreach (NotifyCollectionChangedEventHandler handler in handlers.ToArray())
                 {
-                    if (!TryInvoke(EventHandlerMethod, this, e))
-                        EventHandlerMethod(this, e);
+                    if (!TryInvoke(handler, this, e))
+                        handler(this, e);
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace IS.Helper
                 // remove item from top of stack then other items.
                 Stack<T> tempStack = new Stack<T>();
                 T toDelete;
-                int index = -1, _index = 0;
+                int index = -1, position = 0;
                 // Every item is popped. Items other than the top-most reference-equal occurrence go
                 // onto tempStack; that one is dropped, and index keeps its top-down position.
                 while (_stack.TryPop(out toDelete))
@@ -131,9 +131,9 @@ namespace IS.Helper
                     }
                     else
                     {
-                        index = _index;
+                        index = position;
                     }
-                    _index++;
+                    position++;
                 }
                 // tempStack holds the survivors in reverse, so pushing them back restores the
                 // original order.
@@ -145,7 +145,7 @@ namespace IS.Helper
                 {
                     OnChange(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, index));
                 }
-                return index == -1 ? false : true;
+                return index != -1;
             }
         }
 
