@@ -48,9 +48,9 @@ namespace IS.Helper
             var connecttime = DateTime.Now;
             lock (_Clients)
             {
-                var cliet = _Clients.FirstOrDefault(c => c.Client == clientid);
-                if (cliet != null)
-                    connecttime = cliet.LastConnectTime;
+                var client = _Clients.FirstOrDefault(c => c.Client == clientid);
+                if (client != null)
+                    connecttime = client.LastConnectTime;
             }
             return connecttime;
         }

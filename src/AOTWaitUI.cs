@@ -45,7 +45,7 @@ namespace IS.Helper
     {
         private static Window _modal;
 
-        #region Intitialize
+        #region Initialize
         static AOTWaitWindow()
         {
 

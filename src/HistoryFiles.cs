@@ -54,13 +54,8 @@ namespace IS.Helper
             }
             else
             {
-                return this.BaseEquals(obj);
+                return base.Equals(obj);
             }
-        }
-
-        private bool BaseEquals(Object obj)
-        {
-            return base.Equals(obj);
         }
 
         public override int GetHashCode()

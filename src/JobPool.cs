@@ -60,8 +60,8 @@ namespace IS.Helper
                 Schedule = Schedule + new TimeSpan(0, 0, 0, 0, initialDelay);
             }
 
-            public ManagedJob(string name, int initalDelay, int minInterval, int maxInterval, Job job)
-                : this(name, initalDelay, job)
+            public ManagedJob(string name, int initialDelay, int minInterval, int maxInterval, Job job)
+                : this(name, initialDelay, job)
             {
                 _minInterval = minInterval;
                 _maxInterval = maxInterval;

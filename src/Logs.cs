@@ -279,9 +279,8 @@ namespace IS.Helper
                 // Order the logs in the queue by TimeStamp. A call that came after another one had
                 // taken them all finds none, and PushAll refuses an empty array.
                 if (localQueue.Count > 0)
-                    this.PushAll(localQueue.OrderBy(l => { return l.Timestamp; }).ToArray());
+                    this.PushAll(localQueue.OrderBy(l => l.Timestamp).ToArray());
                 Monitor.Exit(lockDequeue);
-                localQueue = null;
             }
         }
 

@@ -15,16 +15,16 @@ namespace IS.Helper.Localisation
         public static string Translate(string key)
         {
             Type resourceType = typeof(AspenTech.AspenOperatorTraining.Localization.AOTResource);
-            string tran = string.Empty;
+            string translation = string.Empty;
             try
             {
-                tran = resourceType.GetProperty(key).GetValue(null, null) as string;
+                translation = resourceType.GetProperty(key).GetValue(null, null) as string;
             }
             catch (Exception)
             {
 
             }
-            return  tran;
+            return  translation;
         }
     }
 }
